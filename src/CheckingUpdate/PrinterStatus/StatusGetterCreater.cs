@@ -1,5 +1,6 @@
 using SoftwareUpdateNotification.Models.Devices._DriverInformation;
 using SoftwareUpdateNotification.Models.Devices;
+using _Port = SoftwareUpdateNotification.Models.Devices._DriverInformation._Port;
 
 namespace SoftwareUpdateNotification.Models.CheckingUpdate.PrinterStatus
 {
@@ -13,7 +14,7 @@ namespace SoftwareUpdateNotification.Models.CheckingUpdate.PrinterStatus
         {
             switch (driverInfo.Type)
             {
-                case PrinterOrScanner.Printer:
+                case DriverInformation.DriverType.Printer:
 
                     // A printer on USB is checked through WMI, a network printer through its
                     // printer info status.
@@ -27,7 +28,7 @@ namespace SoftwareUpdateNotification.Models.CheckingUpdate.PrinterStatus
                             return null;
                     }
 
-                case PrinterOrScanner.Scanner:
+                case DriverInformation.DriverType.Scanner:
                 // Any kind other than Printer is treated as a scanner.
                 default:
 

@@ -1,5 +1,6 @@
 using SoftwareUpdateNotification.Models.Devices._DriverInformation;
 using SoftwareUpdateNotification.Models.Devices;
+using _Port = SoftwareUpdateNotification.Models.Devices._DriverInformation._Port;
 
 namespace SoftwareUpdateNotification.Models.CheckingUpdate.SetData
 {

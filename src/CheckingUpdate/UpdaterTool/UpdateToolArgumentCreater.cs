@@ -1,5 +1,6 @@
 using System;
 using SoftwareUpdateNotification.Models.CheckingUpdate.ForResultDialog;
+using SoftwareUpdateNotification.Models.CheckingUpdate.Software;
 
 namespace SoftwareUpdateNotification.Models.CheckingUpdate.UpdaterTool
 {
@@ -8,9 +9,9 @@ namespace SoftwareUpdateNotification.Models.CheckingUpdate.UpdaterTool
         public string Create(ResultUpdateCheckedSoftware software, IntPtr hWnd)
         {
             var category = software.Category;
-            // Any category other than Firmupdate, including values added later, goes to the
+            // Any category other than Firm, including values added later, goes to the
             // application downloader.
-            if (category != ResultUpdateCheckedSoftware.CategoryType.Firmupdate)
+            if (category != SoftwareCategory.Firm)
             {
                 return new ApplicationDownloaderArgumentCreater(software, hWnd).CreateArgument();
             }

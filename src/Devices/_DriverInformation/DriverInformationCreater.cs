@@ -19,13 +19,14 @@ namespace SoftwareUpdateNotification.Models.Devices._DriverInformation
             var driverInfo = Win32PrinterInfoGetter.GetDriverInfo(printerName);
             // The port is derived from the port name in the printer record, so its type follows
             // whatever that name parses to.
-            var port = PortGetter.Get(printerInfo.pPortName);
+            var port = PortGetter.GetPrinterPort(printerInfo.pPortName);
 
             return new DriverInformation(printerInfo.pPrinterName,
                                          printerInfo.pDriverName,
                                          driverInfo.Provider,
                                          port,
-                                         this.IsXpsDriver(driverInfo.DriverPath));
+                                         this.IsXpsDriver(driverInfo.DriverPath),
+                                         DriverInformation.DriverType.Printer);
         }
 
         private bool IsXpsDriver(string driverPath)

@@ -1,6 +1,5 @@
 using SoftwareUpdateNotification.Models.Devices._DriverInformation._Port;
 using SoftwareUpdateNotification.Models.Devices.Win32;
-using SoftwareUpdateNotification.Properties;
 using SoftwareUpdateNotification.Models.Utility._Printer;
 using System.Collections.Generic;
 using System.Linq;

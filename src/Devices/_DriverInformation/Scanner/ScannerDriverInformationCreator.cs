@@ -1,11 +1,8 @@
-using CommonLibrary.Models.Utilities;
 using ScannerInfoWrapper;
 using System.Collections.Generic;
 using System.Linq;
 using SoftwareUpdateNotification.Models.Devices._DriverInformation._Port;
 using System.Net.NetworkInformation;
-using CommonLibrary.Models.Utilities._Command;
-using CommonLibrary.Models.Utilities._Log;
 using CommonLibrary.Models.Utilities._Registry;
 
 namespace SoftwareUpdateNotification.Models.Devices._DriverInformation.Scanner

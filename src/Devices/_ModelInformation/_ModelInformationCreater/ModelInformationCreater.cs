@@ -1,4 +1,3 @@
-using CommonLibrary.Models.Utilities._Object;
 using CommonLibrary.Models.Utilities._Registry;
 using Microsoft.Win32;
 using System.Collections.Generic;
