@@ -37,7 +37,7 @@ namespace ScannerInfoWrapper
 
         public static bool IsOnline(string destination)
         {
-            return UseAnsweringDevice(s => !s.IsUSB && s.IPAddressOrNodeName == destination, false, key => true);
+            return UseNetworkDevice(destination, false, key => true);
         }
 
         public static bool IsOnline(int vid, int pid)
