@@ -25,19 +25,25 @@ namespace SoftwareUpdateNotification.Models._TasktrayIcon
 			NotifyIcon.Text = Resources.TasktrayTooltip;
 			NotifyIcon.Visible = isVisible;
 
-			// MouseClick fires for any button, so a right-click that opens the menu also runs this
-			// action.
+			// MouseClick fires for any button; only the left one runs this action, the right one
+			// opens the menu.
 			NotifyIcon.MouseClick += (s, e) =>
 			{
 				// 左クリック
-				MouseClickEventAction?.Invoke();
+				if (e.Button == MouseButtons.Left)
+				{
+					MouseClickEventAction?.Invoke();
+				}
 			};
 
-			// Double-click and the Open menu item share the same action.
+			// A left double-click and the Open menu item share the same action.
 			NotifyIcon.MouseDoubleClick += (s, e) =>
 			{
 				// 左ダブルクリック
-				MenuOpenItemClickEventAction?.Invoke();
+				if (e.Button == MouseButtons.Left)
+				{
+					MenuOpenItemClickEventAction?.Invoke();
+				}
 			};
 
 			// アイコンを右クリックしたときのメニュー
