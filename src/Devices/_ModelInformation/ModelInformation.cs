@@ -26,16 +26,11 @@ namespace SoftwareUpdateNotification.Models.Devices._ModelInformation
             }
 
 
-            bool _isEnableFirmUpdate    = isEnableFirmUpdate;
-            bool _isEnableAppliUpdate   = isEnableAppliUpdate;
-            string _solutionCenterID    = solutionCenterID;
-            string _company             = company;
-            string _modelName           = modelName;
-            return new ModelInformation(_isEnableFirmUpdate,
-                                        _isEnableAppliUpdate,
-                                        _solutionCenterID,
-                                        _company,
-                                        _modelName,
+            return new ModelInformation(isEnableFirmUpdate,
+                                        isEnableAppliUpdate,
+                                        solutionCenterID,
+                                        company,
+                                        modelName,
                                         isDocumentScannerModel,
                                         isODMModel);
         }
