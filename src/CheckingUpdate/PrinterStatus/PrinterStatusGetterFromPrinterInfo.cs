@@ -21,8 +21,8 @@ namespace SoftwareUpdateNotification.Models.CheckingUpdate.PrinterStatus
 
         public bool IsOnline()
         {
-            var info = Win32PrinterInfoGetter.GetPrinterInfo(PrinterName).Status;
-            return !(ConvertToPrinterInfoStatusList(info).Contains(Win32PrinterInfoGetter.PrinterInfoStatus.Offline));
+            var status = Win32PrinterInfoGetter.GetPrinterInfo(PrinterName).Status;
+            return !(ConvertToPrinterInfoStatusList(status).Contains(Win32PrinterInfoGetter.PrinterInfoStatus.Offline));
         }
 
         /// <summary>
@@ -31,10 +31,10 @@ namespace SoftwareUpdateNotification.Models.CheckingUpdate.PrinterStatus
         /// </summary>
         public IEnumerable<Win32PrinterInfoGetter.PrinterInfoStatus> ConvertToPrinterInfoStatusList(uint status)
         {
-            if (status == 0) { return new Win32PrinterInfoGetter.PrinterInfoStatus[1] { 0 }; }
+            if (status == 0) { return new Win32PrinterInfoGetter.PrinterInfoStatus[1] { Win32PrinterInfoGetter.PrinterInfoStatus.Ready }; }
             // The zero member is left out here because every mask would match it; for example,
             // status 0x5 yields each nonzero member whose bits all lie within 0x5.
-            return EnumratePrinterInfoStatus().Where(e => (uint)e != 0).Where(e => ((uint)e & status) == (uint)e);
+            return EnumratePrinterInfoStatus().Where(e => e != Win32PrinterInfoGetter.PrinterInfoStatus.Ready).Where(e => ((uint)e & status) == (uint)e);
         }
 
         private IEnumerable<Win32PrinterInfoGetter.PrinterInfoStatus> EnumratePrinterInfoStatus()
