@@ -19,15 +19,15 @@ namespace SoftwareUpdateNotification.Models.CheckingUpdate.PrinterStatus
         {
             // LIKE '%name' matches any printer whose name ends with the given name; backslashes
             // and quotes are escaped first so the name cannot break the WQL string.
-            using (ManagementObjectSearcher obj = new ManagementObjectSearcher(string.Format("SELECT * from Win32_Printer WHERE Name LIKE '%{0}'", EscapeForWql(PrinterName))))
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(string.Format("SELECT * from Win32_Printer WHERE Name LIKE '%{0}'", EscapeForWql(PrinterName))))
             {
-                using (ManagementObjectCollection col = obj.Get())
-                    foreach (ManagementBaseObject cil in col)
+                using (ManagementObjectCollection printers = searcher.Get())
+                    foreach (ManagementBaseObject printer in printers)
                     {
                         try
                         {
                             // Only the first match is checked; the return leaves the loop.
-                            return !(bool)cil.GetPropertyValue("WorkOffline");
+                            return !(bool)printer.GetPropertyValue("WorkOffline");
                         }
                         catch
                         {
@@ -37,7 +37,7 @@ namespace SoftwareUpdateNotification.Models.CheckingUpdate.PrinterStatus
                         }
                         finally
                         {
-                            cil.Dispose();
+                            printer.Dispose();
                         };
                     }
             }
