@@ -7,14 +7,14 @@ namespace SoftwareUpdateNotification.Models.CheckingUpdate.ForUpdateNotification
     /// </summary>
     public class UpdateNotificationWindowHandleHolder : WindowHandleHolder
     {
-        private static UpdateNotificationWindowHandleHolder _ResultWindowHandleHolder { get; set; }
+        private static UpdateNotificationWindowHandleHolder _UpdateNotificationWindowHandleHolder { get; set; }
         /// <summary>
         /// Created lazily on first call, and the same instance is returned afterwards.
         /// </summary>
         public static UpdateNotificationWindowHandleHolder Get()
         {
-            if(_ResultWindowHandleHolder == null) { _ResultWindowHandleHolder = new UpdateNotificationWindowHandleHolder(); }
-            return _ResultWindowHandleHolder;
+            if(_UpdateNotificationWindowHandleHolder == null) { _UpdateNotificationWindowHandleHolder = new UpdateNotificationWindowHandleHolder(); }
+            return _UpdateNotificationWindowHandleHolder;
         }
 
         private UpdateNotificationWindowHandleHolder():base()
