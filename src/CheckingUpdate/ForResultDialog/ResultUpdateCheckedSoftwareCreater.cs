@@ -12,7 +12,7 @@ namespace SoftwareUpdateNotification.Models.CheckingUpdate.ForResultDialog
         /// </summary>
         public IEnumerable<ResultUpdateCheckedSoftware> Create(IEnumerable<UpdateCheckedDevice> updateCheckedDevices)
         {
-            var result = updateCheckedDevices?.SelectMany(d => Create(d))  ?? null;//yield return 書いてbreakする方法が分からず、ここでnullを処理する事にする
+            var result = updateCheckedDevices?.SelectMany(d => Create(d));//yield return 書いてbreakする方法が分からず、ここでnullを処理する事にする
             if (result == null) { result = new ResultUpdateCheckedSoftware[0]; }
             return result;
         }
